@@ -1,0 +1,53 @@
+// Stand-in for the unserved Volo.Abp.AspNetCore.Mvc: adds the controllers, runs PreConfigure<IMvcBuilder>,
+// binds a non-GET action's complex parameter from the body and sends IRemoteStreamContent as a file.
+using System.Reflection;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.ApplicationModels;
+using Microsoft.AspNetCore.Mvc.ApplicationParts;
+using Microsoft.AspNetCore.Mvc.Filters;
+using Microsoft.AspNetCore.Mvc.ModelBinding;
+using Volo.Abp.Content;
+using Volo.Abp.Modularity;
+
+namespace Volo.Abp.AspNetCore.Mvc;
+
+public abstract class AbpControllerBase : ControllerBase
+{
+    protected Type LocalizationResource { get; set; }
+}
+
+public class AbpAspNetCoreMvcModule : AbpModule, IActionModelConvention, IAsyncResultFilter
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.ExecutePreConfiguredActions(context.Services.AddControllers(o => o.Conventions.Add(this)).AddMvcOptions(o => o.Filters.Add(this)));
+    }
+
+    public void Apply(ActionModel action)
+    {
+        foreach (var p in action.Parameters.Where(p => p.BindingInfo == null && p.ParameterType.IsClass && !action.Attributes.Any(a => a is HttpGetAttribute)))
+        {
+            p.BindingInfo = new() { BindingSource = BindingSource.Body };
+        }
+    }
+
+    public Task OnResultExecutionAsync(ResultExecutingContext context, ResultExecutionDelegate next)
+    {
+        if (context.Result is ObjectResult { Value: IRemoteStreamContent c })
+        {
+            context.Result = new FileStreamResult(c.GetStream(), c.ContentType) { FileDownloadName = c.FileName };
+        }
+        return next();
+    }
+}
+
+public static class AbpMvcBuilderExtensions
+{
+    public static void AddApplicationPartIfNotExists(this IMvcBuilder builder, Assembly assembly)
+    {
+        if (!builder.PartManager.ApplicationParts.Any(p => p is AssemblyPart part && part.Assembly == assembly))
+        {
+            builder.PartManager.ApplicationParts.Add(new AssemblyPart(assembly));
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the sign-in server: "Bearer <token>" signs in with the permissions listed in Users:<token>.
+using System.Security.Claims;
+
+namespace Stubs;
+
+public static class BearerSignIn
+{
+    public static void AddBearerSignIn(this IServiceCollection services, IConfiguration configuration)
+    {
+        services.AddAuthentication().AddBearerToken(options => options.Events.OnMessageReceived = context =>
+        {
+            var token = context.Request.Headers.Authorization.ToString().Replace("Bearer ", "");
+            var permissions = configuration.GetSection("Users:" + token).Get<string[]>();
+            if (permissions != null)
+            {
+                context.Principal = new(new ClaimsIdentity(permissions.Select(p => new Claim("permission", p)), "Bearer"));
+                context.Success();
+            }
+            return Task.CompletedTask;
+        });
+    }
+}
