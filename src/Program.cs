@@ -1,5 +1,4 @@
 using Melteria.MiniEmr;
-using Stubs;
 
 var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddBearerSignIn(builder.Configuration);
@@ -10,7 +9,6 @@ builder.Services.AddAuthorization(options =>
         options.AddPolicy(permission, policy => policy.RequireClaim("permission", permission));
     }
 });
-builder.Services.AddApiVersioning(options => options.AssumeDefaultVersionWhenUnspecified = true).AddMvc();
 var application = builder.Services.AddApplication<MiniEmrHttpApiModule>();
 var app = builder.Build();
 application.Initialize(app.Services);

@@ -1,9 +1,7 @@
-// Stand-in for the unserved Volo.Abp.AspNetCore.Mvc: adds the controllers, runs PreConfigure<IMvcBuilder>,
-// binds a non-GET action's complex parameter from the body and sends IRemoteStreamContent as a file.
+// Stand-in for the unserved Volo.Abp.AspNetCore.Mvc: controllers, non-GET body binding, IRemoteStreamContent as a file.
 using System.Reflection;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ApplicationModels;
-using Microsoft.AspNetCore.Mvc.ApplicationParts;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Volo.Abp.Content;
@@ -18,16 +16,18 @@ public abstract class AbpControllerBase : ControllerBase
 
 public class AbpAspNetCoreMvcModule : AbpModule, IActionModelConvention, IAsyncResultFilter
 {
-    public override void ConfigureServices(ServiceConfigurationContext context)
-    {
-        context.Services.ExecutePreConfiguredActions(context.Services.AddControllers(o => o.Conventions.Add(this)).AddMvcOptions(o => o.Filters.Add(this)));
-    }
+    public override void ConfigureServices(ServiceConfigurationContext context) =>
+        context.Services.ExecutePreConfiguredActions(context.Services.AddControllers(o =>
+        {
+            o.Conventions.Add(this);
+            o.Filters.Add(this);
+        }));
 
     public void Apply(ActionModel action)
     {
-        foreach (var p in action.Parameters.Where(p => p.BindingInfo == null && p.ParameterType.IsClass && !action.Attributes.Any(a => a is HttpGetAttribute)))
+        foreach (var p in action.Parameters.Where(p => p.ParameterType.IsClass && !action.Attributes.Any(a => a is HttpGetAttribute)))
         {
-            p.BindingInfo = new() { BindingSource = BindingSource.Body };
+            p.BindingInfo ??= new() { BindingSource = BindingSource.Body };
         }
     }
 
@@ -45,9 +45,9 @@ public static class AbpMvcBuilderExtensions
 {
     public static void AddApplicationPartIfNotExists(this IMvcBuilder builder, Assembly assembly)
     {
-        if (!builder.PartManager.ApplicationParts.Any(p => p is AssemblyPart part && part.Assembly == assembly))
+        if (builder.PartManager.ApplicationParts.All(p => p.Name != assembly.GetName().Name))
         {
-            builder.PartManager.ApplicationParts.Add(new AssemblyPart(assembly));
+            builder.AddApplicationPart(assembly);
         }
     }
 }

@@ -6,7 +6,6 @@ namespace Volo.Abp.Localization
         public ResourceDictionary Resources { get; } = new();
     }
 
-    /// <summary>Each resource with the base types whose texts fill its missing keys.</summary>
     public class ResourceDictionary : Dictionary<Type, BaseTypeList>
     {
         public BaseTypeList Add<T>() => this[typeof(T)] = new();
@@ -16,11 +15,7 @@ namespace Volo.Abp.Localization
 
     public class BaseTypeList : List<Type>
     {
-        public BaseTypeList AddBaseTypes(params Type[] types)
-        {
-            AddRange(types);
-            return this;
-        }
+        public void AddBaseTypes(params Type[] types) => AddRange(types);
     }
 }
 

@@ -1,16 +1,14 @@
 // Stand-in for the sign-in server: "Bearer <token>" signs in with the permissions listed in Users:<token>.
 using System.Security.Claims;
 
-namespace Stubs;
+namespace Microsoft.Extensions.DependencyInjection;
 
 public static class BearerSignIn
 {
-    public static void AddBearerSignIn(this IServiceCollection services, IConfiguration configuration)
-    {
-        services.AddAuthentication().AddBearerToken(options => options.Events.OnMessageReceived = context =>
+    public static void AddBearerSignIn(this IServiceCollection services, IConfiguration configuration) =>
+        services.AddAuthentication().AddBearerToken(o => o.Events.OnMessageReceived = context =>
         {
-            var token = context.Request.Headers.Authorization.ToString().Replace("Bearer ", "");
-            var permissions = configuration.GetSection("Users:" + token).Get<string[]>();
+            var permissions = configuration.GetSection("Users:" + context.Request.Headers.Authorization.ToString().Replace("Bearer ", "")).Get<string[]>();
             if (permissions != null)
             {
                 context.Principal = new(new ClaimsIdentity(permissions.Select(p => new Claim("permission", p)), "Bearer"));
@@ -18,5 +16,4 @@ public static class BearerSignIn
             }
             return Task.CompletedTask;
         });
-    }
 }

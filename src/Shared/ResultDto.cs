@@ -1,4 +1,3 @@
-// An app service's answer: whether it succeeded, a message when it did not, and the data.
 namespace Melteria.Shared.Common;
 
 public class ResultDto

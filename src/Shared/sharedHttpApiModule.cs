@@ -1,4 +1,3 @@
-// The shared HTTP API module that MiniEmr's HTTP module depends on.
 using Volo.Abp.Modularity;
 
 namespace Melteria.Shared;
