@@ -12,7 +12,5 @@ builder.Services.AddAuthorization(options =>
 var application = builder.Services.AddApplication<MiniEmrHttpApiModule>();
 var app = builder.Build();
 application.Initialize(app.Services);
-app.UseAuthentication();
-app.UseAuthorization();
 app.MapControllers();
 app.Run();

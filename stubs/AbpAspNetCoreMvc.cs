@@ -1,4 +1,4 @@
-// Stand-in for the unserved Volo.Abp.AspNetCore.Mvc: controllers, non-GET body binding, IRemoteStreamContent as a file.
+// Stand-in for the unserved Volo.Abp.AspNetCore.Mvc package.
 using System.Reflection;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ApplicationModels;

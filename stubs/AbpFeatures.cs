@@ -1,4 +1,4 @@
-// Stand-in for the unserved Volo.Abp.Features: 403 unless the setting Features:<name> is true.
+// Stand-in for the unserved Volo.Abp.Features: on when the setting Features:<name> is true.
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 

@@ -1,4 +1,4 @@
-// Stand-in for the unserved Volo.Abp.Localization, AbpUi and Application.Dtos packages.
+// Stand-in for unserved ABP packages: Localization, AbpUi, Application.Dtos.
 namespace Volo.Abp.Localization
 {
     public class AbpLocalizationOptions
@@ -8,9 +8,7 @@ namespace Volo.Abp.Localization
 
     public class ResourceDictionary : Dictionary<Type, BaseTypeList>
     {
-        public BaseTypeList Add<T>() => this[typeof(T)] = new();
-
-        public BaseTypeList Get<T>() => this[typeof(T)];
+        public BaseTypeList Get<T>() => TryGetValue(typeof(T), out var list) ? list : this[typeof(T)] = new();
     }
 
     public class BaseTypeList : List<Type>
