@@ -10,8 +10,9 @@ using Volo.Abp.DependencyInjection;
 namespace Melteria.MiniEmr;
 
 public record Patient(Guid Id, string Name, DateTime BirthDate, List<VaultVisitDto> Visits, List<Order> Orders);
-public record Order(Guid Id, DateTime Date, List<OrderLine> Lines);
+public record Order(Guid Id, List<OrderLine> Lines);
 public record OrderLine(Guid Id, Guid ServiceId, List<LabAnswerDto> Answers);
+public class MiniEmrApplicationContractsModule : Volo.Abp.Modularity.AbpModule;
 public record MiniEmrData(List<Patient> Patients, List<LabServiceQuestionnaireDto> LabServices);
 
 [ExposeServices(typeof(ILabQuestionnaireAppService), typeof(ILabResultReportAppService), typeof(IPatientVaultAppService))]
@@ -26,11 +27,11 @@ public class MiniEmrAppService(IConfiguration configuration, IHostEnvironment en
 
     public Task<ResultDto<List<LabServiceQuestionnaireDto>>> GetQuestionnaireAsync(Guid? patientId, List<Guid> serviceIds)
     {
-        var answers = Data.Patients.Where(p => p.Id == patientId).SelectMany(p => p.Orders).OrderByDescending(o => o.Date)
+        var answers = Data.Patients.Where(p => p.Id == patientId).SelectMany(p => p.Orders)
             .SelectMany(o => o.Lines).SelectMany(l => l.Answers).ToList();
         return Result(Data.LabServices.Where(s => serviceIds.Contains(s.ServiceId)).Select(s => s with
         {
-            Questions = s.Questions.Select(q => q with { Value = answers.Find(a => a.QuestionId == q.Id)?.Value }).ToList()
+            Questions = s.Questions.Select(q => q with { Value = answers.FindLast(a => a.QuestionId == q.Id)?.Value }).ToList()
         }).ToList());
     }
 
@@ -43,12 +44,9 @@ public class MiniEmrAppService(IConfiguration configuration, IHostEnvironment en
     public async Task<ResultDto> UpdateAnswersAsync(Guid orderServiceId, UpdateLabAnswersDto input)
     {
         var line = FindLine(orderServiceId);
-        if (line != null)
-        {
-            line.Answers.Clear();
-            line.Answers.AddRange(input.Answers);
-            File.WriteAllText(_file, JsonSerializer.Serialize(Data, JsonSerializerOptions.Web));
-        }
+        line?.Answers.Clear();
+        line?.Answers.AddRange(input.Answers);
+        File.WriteAllText(_file, JsonSerializer.Serialize(Data, JsonSerializerOptions.Web));
         return await Result(line?.Answers);
     }
 
@@ -58,7 +56,7 @@ public class MiniEmrAppService(IConfiguration configuration, IHostEnvironment en
         return Task.FromResult<IRemoteStreamContent>(File.Exists(file) ? new RemoteStreamContent(File.OpenRead(file), Path.GetFileName(file), "application/pdf") : null);
     }
 
-    public Task<List<OrderLabLineDto>> GetOrderLabLinesAsync(Guid orderId) => Task.FromResult(Data.Patients.SelectMany(p => p.Orders)
+    public Task<List<OrderLabLineDto>> GetOrderLabLinesAsync(Guid orderId) => Task.FromResult(Orders
         .Where(o => o.Id == orderId).SelectMany(o => o.Lines)
         .Select(l => new OrderLabLineDto(l.Id, l.ServiceId, Data.LabServices.Find(s => s.ServiceId == l.ServiceId)?.Name, GetVersions(l.Id))).ToList());
 
@@ -71,7 +69,9 @@ public class MiniEmrAppService(IConfiguration configuration, IHostEnvironment en
         return Result(new PagedResultDto<VaultVisitDto>(visits.Count, visits.Skip(input.SkipCount).Take(input.MaxResultCount).ToList()));
     }
 
-    private OrderLine FindLine(Guid id) => Data.Patients.SelectMany(p => p.Orders).SelectMany(o => o.Lines).FirstOrDefault(l => l.Id == id);
+    private IEnumerable<Order> Orders => Data.Patients.SelectMany(p => p.Orders);
+
+    private OrderLine FindLine(Guid id) => Orders.SelectMany(o => o.Lines).FirstOrDefault(l => l.Id == id);
 
     private List<int> GetVersions(Guid orderServiceId) =>
         Directory.GetFiles(Pdfs, orderServiceId + ".*.pdf").Select(f => int.Parse(f.Split('.')[^2])).Order().ToList();

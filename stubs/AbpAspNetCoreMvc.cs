@@ -1,5 +1,4 @@
 // Stand-in for the unserved Volo.Abp.AspNetCore.Mvc package.
-using System.Reflection;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ApplicationModels;
 using Microsoft.AspNetCore.Mvc.Filters;
@@ -43,11 +42,6 @@ public class AbpAspNetCoreMvcModule : AbpModule, IActionModelConvention, IAsyncR
 
 public static class AbpMvcBuilderExtensions
 {
-    public static void AddApplicationPartIfNotExists(this IMvcBuilder builder, Assembly assembly)
-    {
-        if (builder.PartManager.ApplicationParts.All(p => p.Name != assembly.GetName().Name))
-        {
-            builder.AddApplicationPart(assembly);
-        }
-    }
+    public static IMvcBuilder AddApplicationPartIfNotExists(this IMvcBuilder builder, System.Reflection.Assembly assembly) =>
+        builder.PartManager.ApplicationParts.Any(p => p.Name == assembly.GetName().Name) ? builder : builder.AddApplicationPart(assembly);
 }

@@ -1,5 +1,4 @@
 // Stand-in for the unserved Volo.Abp.Features: on when the setting Features:<name> is true.
-using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 
 namespace Volo.Abp.Features;
@@ -10,7 +9,7 @@ public class RequiresFeatureAttribute(string name) : Attribute, IAuthorizationFi
     {
         if (!context.HttpContext.RequestServices.GetRequiredService<IConfiguration>().GetValue<bool>("Features:" + name))
         {
-            context.Result = new ForbidResult();
+            context.Result = new Microsoft.AspNetCore.Mvc.ForbidResult();
         }
     }
 }

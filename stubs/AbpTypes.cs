@@ -1,19 +1,13 @@
-// Stand-in for unserved ABP packages: Localization, AbpUi, Application.Dtos.
+// Stand-in for unserved ABP packages: Localization (plain), AbpUi, Application.Dtos.
 namespace Volo.Abp.Localization
 {
     public class AbpLocalizationOptions
     {
-        public ResourceDictionary Resources { get; } = new();
-    }
+        public AbpLocalizationOptions Resources => this;
 
-    public class ResourceDictionary : Dictionary<Type, BaseTypeList>
-    {
-        public BaseTypeList Get<T>() => TryGetValue(typeof(T), out var list) ? list : this[typeof(T)] = new();
-    }
+        public AbpLocalizationOptions Get<T>() => this;
 
-    public class BaseTypeList : List<Type>
-    {
-        public void AddBaseTypes(params Type[] types) => AddRange(types);
+        public void AddBaseTypes(params Type[] types) { }
     }
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the sign-in server: "Bearer <token>" signs in with the permissions listed in Users:<token>.
+// Stand-in for the sign-in server: "Bearer <token>" signs in with the permissions in Users:<token>.
 using System.Security.Claims;
 
 namespace Microsoft.Extensions.DependencyInjection;

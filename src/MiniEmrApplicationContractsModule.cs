@@ -1,5 +1,0 @@
-using Volo.Abp.Modularity;
-
-namespace Melteria.MiniEmr;
-
-public class MiniEmrApplicationContractsModule : AbpModule;
