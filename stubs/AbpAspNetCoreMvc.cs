@@ -25,17 +25,13 @@ public class AbpAspNetCoreMvcModule : AbpModule, IActionModelConvention, IAsyncR
     public void Apply(ActionModel action)
     {
         foreach (var p in action.Parameters.Where(p => p.ParameterType.IsClass && !action.Attributes.Any(a => a is HttpGetAttribute)))
-        {
             p.BindingInfo ??= new() { BindingSource = BindingSource.Body };
-        }
     }
 
     public Task OnResultExecutionAsync(ResultExecutingContext context, ResultExecutionDelegate next)
     {
         if (context.Result is ObjectResult { Value: IRemoteStreamContent c })
-        {
             context.Result = new FileStreamResult(c.GetStream(), c.ContentType) { FileDownloadName = c.FileName };
-        }
         return next();
     }
 }

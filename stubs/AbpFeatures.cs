@@ -8,8 +8,6 @@ public class RequiresFeatureAttribute(string name) : Attribute, IAuthorizationFi
     public void OnAuthorization(AuthorizationFilterContext context)
     {
         if (!context.HttpContext.RequestServices.GetRequiredService<IConfiguration>().GetValue<bool>("Features:" + name))
-        {
             context.Result = new Microsoft.AspNetCore.Mvc.ForbidResult();
-        }
     }
 }

@@ -21,6 +21,7 @@ public class MiniEmrTests
     [InlineData("lab-results/6~1/pdf", "%PDF")]
     [InlineData("lab-results/orders/3~1/lines", "Lipids")]
     [InlineData("patient-vault/Header/1~1", "2026-11-20")]
+    [InlineData("lab-questionnaire/6~9/answers", "false")]
     [InlineData("patient-vault/Visits?PatientId=1~1&SkipCount=1", "2,\"items\":[{\"id\":\"4~1")]
     public async Task Job_answers(string path, string expected) =>
         Assert.Contains(Id(expected), await Client().GetStringAsync("api/mini-emr/" + Id(path)));
